@@ -1,6 +1,4 @@
 using UnityEngine;
-using BelnonixUtil;
-using BelnonixUtil._Base;
 using LitJson;
 using System;
 

@@ -59,6 +59,7 @@ public class GuiShopControl : MonoBehaviour {
 			}
 			if(bt_achievement.GetScreenRect().Contains(pos)){
 				bt_achievement.color=new Color32(128,128,128,128);
+				MotoState.check_achievement_view=2;
 				AutoFade.LoadLevel("Achievement",0.5f,0.5f,Color.black);
 			}
 			// Back cycles the bike 1 to 3 to 2 to 1; the new bike starts at x=5 and slides left in

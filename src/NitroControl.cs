@@ -14,6 +14,12 @@ public class NitroControl : MonoBehaviour {
 		if(GameObject.Find("Motorcycle").transform.position.z-transform.position.z>30.0f){
 			gameObject.SetActive(false);
 		}
+		// A pickup that the bike reaches fills the HUD's nitro gauge and hides.
+		Vector3 moto=GameObject.Find("Motorcycle").transform.position;
+		if(Mathf.Abs(moto.x-transform.position.x)<2.0f && Mathf.Abs(moto.z-transform.position.z)<4.0f){
+			GameObject.Find("nitro").GetComponent<NitroBot>().AddNitro(false);
+			gameObject.SetActive(false);
+		}
 	
 	}
 }
