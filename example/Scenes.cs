@@ -147,7 +147,7 @@ public static class Scenes
 		enemyInfo.AddComponent<GUIText>();
 		enemyInfo.AddComponent<EnemyInfo>().skull = Blank("skull");
 
-		GameObject hud = Panel("HUD", null, 0, 0);
+		GameObject hud = Sprite("HUD", null, "hud").gameObject;
 		hud.AddComponent<EventGUI>();
 		Score score = Label("Diem", hud, "").gameObject.AddComponent<Score>();
 		SpeedOmeter speed = Label("met", hud, "").gameObject.AddComponent<SpeedOmeter>();

@@ -95,21 +95,17 @@ namespace UnityEngine
 		/// </summary>
 		public static bool Control(string path, string handler)
 		{
-			foreach (GameObject go in objects.ToArray())
-			{
-				dfControl control = go.GetComponent<dfControl>();
-				if (control == null || !go.activeInHierarchy || !Matches(go.transform, path.Split('/'))) continue;
-				if (!control.IsEnabled) return false;
-				dfMouseEventArgs args = handler == "OnMultiTouch" ? new dfTouchEventArgs() : new dfMouseEventArgs();
-				for (Transform t = go.transform; t != null; t = t.parent)
-					foreach (Component c in t.gameObject.components.ToArray())
-						if (c is MonoBehaviour b) Call(b, handler, control, args);
-				return true;
-			}
-			return false;
+			GameObject go = GameObject.Find(path);
+			dfControl control = go == null ? null : go.GetComponent<dfControl>();
+			if (control == null || !control.IsEnabled) return false;
+			dfMouseEventArgs args = handler == "OnMultiTouch" ? new dfTouchEventArgs() : new dfMouseEventArgs();
+			for (Transform t = go.transform; t != null; t = t.parent)
+				foreach (Component c in t.gameObject.components.ToArray())
+					if (c is MonoBehaviour b) Call(b, handler, control, args);
+			return true;
 		}
 
-		static bool Matches(Transform t, string[] names)
+		internal static bool Matches(Transform t, string[] names)
 		{
 			for (int i = names.Length - 1; i >= 0; i--, t = t.parent)
 				if (t == null || t.gameObject.name != names[i]) return false;
@@ -138,7 +134,7 @@ namespace UnityEngine
 				Transform t = go.transform;
 				if (t.position.x != 0 || t.position.y != 0 || t.position.z != 0) what += " position " + t.position;
 				if (t.rotation.eulerAngles.y != 0) what += string.Format(" turned {0:0}", t.rotation.eulerAngles.y % 360);
-				if (what != "") s.AppendLine(go.name + ":" + what);
+				if (what != "") s.AppendLine((t.parent == null ? "" : t.parent.gameObject.name + "/") + go.name + ":" + what);
 			}
 			foreach (string d in drawn) s.AppendLine("drawn " + d);
 			return s.ToString();

@@ -162,9 +162,10 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}
+		/// <summary>An active object by name, or by a path of names ("cold2/Muavang").</summary>
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject go in Engine.objects) if (go.name == name && go.activeInHierarchy) return go;
+			foreach (GameObject go in Engine.objects) if (go.activeInHierarchy && Engine.Matches(go.transform, name.Split('/'))) return go;
 			return null;
 		}
 
