@@ -109,6 +109,8 @@ public class MenuTests
 		BelnonixUtil._interface.BuyCallBack("{\"resultCode\":\"1\",\"sku\":\"" + MotoState.sku_free_money + "\",\"gold\":\"100\"}");
 		Assert.Equal(600, MotoState.gold);
 		Assert.Equal(20, MotoState.dola);
+		BelnonixUtil._interface.BelnonixCallBack("{\"resultCode\":\"1\"}");
+		Run.Said();
 		Run.Start(false);
 		Assert.Equal(600, MotoState.gold);
 	}

@@ -3,12 +3,6 @@ using Xunit;
 
 public class PauseTests
 {
-	static void Tap(float x, float y)
-	{
-		Engine.Tap(x, y);
-		Engine.Wait(0.1f);
-	}
-
 	/// <summary>A run after the first one, ended by the police car catching up with the bike.</summary>
 	static void EndRun(bool gameOver)
 	{
@@ -31,7 +25,7 @@ public class PauseTests
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(1, Run.Find<PauseScrip>("PauseControl").state);
 		Assert.Contains(Run.Request("showAdmobB"), Run.Said());
-		Tap(10, 10);
+		Run.Tap(10, 10);
 		Assert.Equal(0, Time.timeScale);
 		Run.Key();
 		Assert.Equal(1, Time.timeScale);
@@ -41,17 +35,17 @@ public class PauseTests
 
 		Run.Key();
 		Assert.NotNull(GameObject.Find("PauseMenu"));
-		Tap(200, 325);
+		Run.Tap(200, 325);
 		Assert.Equal(1, Time.timeScale);
 		Run.Key();
-		Tap(200, 425);
+		Run.Tap(200, 425);
 		Assert.Equal(2, Run.Find<PauseScrip>("PauseControl").state);
 		Assert.NotNull(GameObject.Find("AskMenu"));
-		Tap(200, 425);
+		Run.Tap(200, 425);
 		Assert.Equal(1, Run.Find<PauseScrip>("PauseControl").state);
-		Tap(200, 425);
+		Run.Tap(200, 425);
 		Run.Said();
-		Tap(200, 325);
+		Run.Tap(200, 325);
 		Engine.Wait(1);
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal(1, Time.timeScale);
@@ -119,20 +113,20 @@ public class PauseTests
 		Assert.Contains("drawn label \"" + over.FormatString(score) + "\" (225,240", Engine.Describe());
 		Assert.Contains("drawn label \"X2\"", Engine.Describe());
 
-		Tap(240, 655);
-		Tap(380, 655);
-		Tap(100, 725);
+		Run.Tap(240, 655);
+		Run.Tap(380, 655);
+		Run.Tap(100, 725);
 		said = Run.Said();
 		Assert.Contains(Run.Request("GoogleJia"), said);
 		Assert.Contains(Run.Request("shareGame"), said);
 		Assert.Contains(Run.Request("Rating"), said);
-		Tap(240, 725);
-		Tap(380, 725);
+		Run.Tap(240, 725);
+		Run.Tap(380, 725);
 		Assert.False(MotoState.check_sound);
 		Assert.False(MotoState.check_vibrate);
 		Assert.Contains("drawn button music_off", Engine.Describe());
 		Assert.Contains("SaveInfo 5", Run.Said());
-		Tap(240, 725);
+		Run.Tap(240, 725);
 		Assert.True(MotoState.check_sound);
 		Assert.Contains("drawn button music_on", Engine.Describe());
 	}
@@ -145,7 +139,7 @@ public class PauseTests
 	public void GameOverButtonsLeadOn(float x, float y, string scene)
 	{
 		EndRun(true);
-		Tap(x, y);
+		Run.Tap(x, y);
 		Engine.Wait(2);
 		Assert.Equal(scene, Application.loadedLevelName);
 		Run.Said();

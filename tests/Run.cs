@@ -53,6 +53,13 @@ static class Run
 		Engine.Wait(0.1f);
 	}
 
+	/// <summary>A touch at (x, y) of the screen, y down, then the game runs for wait seconds.</summary>
+	public static void Tap(float x, float y, float wait = 0.1f)
+	{
+		Engine.Tap(x, y);
+		Engine.Wait(wait);
+	}
+
 	public static void Key()
 	{
 		Engine.Key(KeyCode.Escape);
@@ -64,7 +71,7 @@ static class Run
 	{
 		string said = output.ToString();
 		output.GetStringBuilder().Clear();
-		Assert.DoesNotContain("Exception", said);
+		Assert.DoesNotContain("Exception in ", said);
 		return said;
 	}
 

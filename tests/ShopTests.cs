@@ -3,12 +3,6 @@ using Xunit;
 
 public class ShopTests
 {
-	static void Tap(float x, float y)
-	{
-		Engine.Tap(x, y);
-		Engine.Wait(1);
-	}
-
 	[Fact]
 	public void BikeSelectionCyclesTheBikesAndBuysThem()
 	{
@@ -16,14 +10,14 @@ public class ShopTests
 		Run.Click("Bt_play");
 		Engine.Wait(2);
 		Assert.Equal("ShowR", Application.loadedLevelName);
-		Tap(430, 400);
+		Run.Tap(430, 400, 1);
 		Assert.Equal(2, MotoState.state_moto);
 		Assert.InRange(GameObject.Find("moto2").transform.position.x, -0.5f, 0.5f);
 		Assert.Null(GameObject.Find("moto1"));
-		Tap(430, 400);
-		Tap(430, 400);
+		Run.Tap(430, 400, 1);
+		Run.Tap(430, 400, 1);
 		Assert.Equal(1, MotoState.state_moto);
-		Tap(50, 400);
+		Run.Tap(50, 400, 1);
 		Assert.Equal(3, MotoState.state_moto);
 		Transform moto3 = GameObject.Find("moto3").transform;
 		Assert.InRange(moto3.position.x, -0.5f, 0.5f);
@@ -32,7 +26,7 @@ public class ShopTests
 		Run.Click("Muatien");
 		Assert.True(MotoState.buyMoto[2]);
 		Assert.Null(GameObject.Find("Muavang"));
-		Tap(430, 400);
+		Run.Tap(430, 400, 1);
 		Assert.NotNull(GameObject.Find("Muavang"));
 		Run.Click("Muavang");
 		Assert.True(MotoState.buyMoto[0]);
@@ -44,7 +38,7 @@ public class ShopTests
 	public void BikeSelectionLeadsToEachScreenAndBack()
 	{
 		Run.Open("ShowR");
-		Tap(240, 750);
+		Run.Tap(240, 750, 1);
 		Assert.Equal("Achievement", Application.loadedLevelName);
 		Run.Key();
 		Engine.Wait(2);
@@ -58,10 +52,10 @@ public class ShopTests
 		Assert.Contains(Run.Request("showAdmobI"), said);
 
 		Run.Open("ShowR");
-		Tap(430, 750);
+		Run.Tap(430, 750, 1);
 		Assert.Equal("gameplay", Application.loadedLevelName);
 		Run.Open("ShowR");
-		Tap(50, 750);
+		Run.Tap(50, 750, 1);
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
