@@ -122,7 +122,6 @@ namespace UnityEngine
 			transform = AddComponent<Transform>();
 			Engine.objects.Add(this);
 		}
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { active = value; }
 
