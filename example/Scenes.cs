@@ -120,6 +120,7 @@ public static class Scenes
 			achievement.index = i;
 			achievement.target = targets[i];
 			achievement.coin = prizes[i];
+			Label("Info", row, "");
 			dfButton get = Button("Get", row);
 			get.RelativePosition = new Vector3(360, 20, 0);
 			get.gameObject.AddComponent<AchiButtonGet>().firework = firework;
@@ -135,7 +136,7 @@ public static class Scenes
 		Add("Police").AddComponent<PoliceScrip>();
 		Traffic<TaxiScrip>("Taxi", new Vector3(0, 0, 200));
 		Traffic<TaxiScrip>("Humer", new Vector3(3, 0, 300));
-		Traffic<TankScrip>("Container", new Vector3(0, 0, 600));
+		Traffic<TankScrip>("Container", new Vector3(0, 0, 2000));
 		foreach (Vector3 place in new[] { new Vector3(0, 0, 100), new Vector3(3, 0, 250) })
 		{
 			GameObject item = Add("NitroItem");

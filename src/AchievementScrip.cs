@@ -15,6 +15,7 @@ public class AchievementScrip : MonoBehaviour {
 	void Start () {
 		stateDistance[index] = MotoState.stateDistance[index];
 		AchievementObject achievement = new AchievementObject(index, gameObject.name, "Run " + target + "m", MotoState.distance, target, coin, stateDistance[index] == 1);
+		GetComponentInChildren<dfLabel>().Text = achievement.info + " " + achievement.process + "/" + achievement.target + " +" + achievement.coin;
 		GetComponentInChildren<AchiButtonGet>().gameObject.SetActive(achievement.complete && !achievement.getPrize);
 	}
 	/// <summary>

@@ -13,6 +13,8 @@ public class AchievementTests
 		Assert.NotNull(GameObject.Find("Achi1/Get"));
 		Assert.NotNull(GameObject.Find("Achi2/Get"));
 		Assert.Null(GameObject.Find("Achi3/Get"));
+		Assert.Equal("Run 1000m 1000/1000 +200", Run.Find<dfLabel>("Achi2/Info").Text);
+		Assert.Equal("Run 2000m 1200/2000 +400", Run.Find<dfLabel>("Achi3/Info").Text);
 
 		Run.Click("Achi2/Get");
 		Run.Click("Achi2/Get");

@@ -77,7 +77,12 @@ public class RunTests
 		Assert.Equal(0.5f, Run.Find<dfSprite>("hp").FillAmount);
 		Assert.Equal(GameOverScrip.GAME_PLAY, GameOverScrip.state);
 		Assert.Null(GameObject.Find("SaveMe"));
-		Engine.Wait(10);
+		// The gun keeps the police back until the bike meets the container truck.
+		for (int i = 0; i < 3; i++)
+		{
+			Engine.Control("ButtonGun", "OnMouseDown");
+			Engine.Wait(15);
+		}
 		Assert.Equal(GameOverScrip.GAME_OVER, GameOverScrip.state);
 		Assert.Equal(0, Run.Find<dfSprite>("hp").FillAmount);
 		Assert.NotNull(GameObject.Find("SaveMe"));
@@ -91,8 +96,6 @@ public class RunTests
 	public void ThePoliceCatchesTheBike()
 	{
 		Run.Open("gameplay");
-		GameObject.Find("Taxi(Clone)").SetActive(false);
-		GameObject.Find("Container(Clone)").SetActive(false);
 		Engine.Wait(10);
 		Assert.Equal(GameOverScrip.GAME_PLAY, GameOverScrip.state);
 		Engine.Wait(15);
