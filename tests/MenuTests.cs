@@ -34,7 +34,7 @@ public class MenuTests
 		Assert.Equal("nut-off", Run.Find<dfSprite>("bt_sound").SpriteName);
 		Assert.Equal("nut-off", Run.Find<dfSprite>("bt_vibrate").SpriteName);
 		Assert.False(Run.Find<AudioSource>("UI Camera").isPlaying);
-		Assert.Contains("Handheld.Vibrate", Run.Said());
+		Assert.DoesNotContain("Handheld.Vibrate", Run.Said());
 
 		Run.Key();
 		Assert.Equal(0, Run.Find<dfSprite>("nen").ZOrder);
@@ -45,6 +45,8 @@ public class MenuTests
 		Assert.False(MotoState.check_sound);
 		Assert.False(MotoState.check_vibrate);
 		Assert.Equal("nut-off", Run.Find<dfSprite>("bt_sound").SpriteName);
+		Run.Click("bt_vibrate");
+		Assert.Contains("Handheld.Vibrate", Run.Said());
 	}
 
 	[Fact]
