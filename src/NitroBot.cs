@@ -54,7 +54,7 @@ public class NitroBot : MonoBehaviour {
 		}
 		
 		// A full gauge fills to 0.8. For example, perView 50 of c_nitroPercent 100 gives 0.4.
-		nitro.FillAmount = (float)perView/((BikeControler)(moto.GetComponent("BikeControler"))).c_nitroPercent*0.8f;
+		nitro.FillAmount = perView/((BikeControler)(moto.GetComponent("BikeControler"))).c_nitroPercent*0.8f;
 		if(stateNitro == 1){
 			if(scale < 1){
 

@@ -25,13 +25,13 @@ public class Score : MonoBehaviour {
 		moto=moto5;
 		if (MotoState.state_moto==6)
 		moto=moto6;
-		vitridau=((Transform)moto.GetComponent("Transform")).transform.position.z;
+		vitridau=moto.transform.position.z;
 	
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		vitrisau=((Transform)moto.GetComponent("Transform")).transform.position.z;
+		vitrisau=moto.transform.position.z;
 		score=(int)(vitrisau-vitridau);
 		if (score>MotoState.distance && !MotoState.checkFirstPlay && GameOverScrip.state!=GameOverScrip.GAME_GUIDe){
 			MotoState.distance=score;
