@@ -117,7 +117,6 @@ public class BuyItemShopButton : MonoBehaviour {
 			{
 				GameObject.Find("UI Camera").GetComponent<SoundClick>().play_click();
 				int gia = 0;
-				string name = string.Empty;
 				// The price comes from the parent object's name. A parent not listed here, such as
 				// cold1 or hot1, leaves gia at 0, so the check passes and nothing is charged.
 				switch(transform.parent.name)
@@ -125,27 +124,21 @@ public class BuyItemShopButton : MonoBehaviour {
 				
 				case "cold2":
 					gia = 5000;
-					name = "riu";
 					break;
 				case "cold3":
 					gia = 6000;
-					name = "bua";
 					break;	
 				case "cold4":
 					gia = 10000;
-					name = "kiem";
 					break;
 				case "hot2":
 					gia = 7000;
-					name = "sung2";
 					break;	
 				case "hot3":
 					gia = 10000;
-					name = "sung3";
 					break;	
 				case "hot4":
 					gia = 13000;
-					name = "sung4";
 					break;				
 				}
 				// On a shortfall this branch starts the free-gold ad instead of opening the top-up
@@ -167,32 +160,25 @@ public class BuyItemShopButton : MonoBehaviour {
 			{
 				GameObject.Find("UI Camera").GetComponent<SoundClick>().play_click();
 				int gia = 0;
-				string name = string.Empty;
 				switch(transform.parent.name)
 				{
 				case "cold2":
 					gia = 200;
-					name = "riu";
 					break;
 				case "cold3":
 					gia = 260;
-					name = "bua";
 					break;	
 				case "cold4":
 					gia = 350;
-					name = "kiem";
 					break;	
 				case "hot2":
 					gia = 300;
-					name = "sung2";
 					break;	
 				case "hot3":
 					gia = 350;
-					name = "sung3";
 					break;	
 				case "hot4":
 					gia = 500;
-					name = "sung4";
 					break;	
 					
 				}
