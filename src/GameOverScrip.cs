@@ -11,7 +11,7 @@ public class GameOverScrip : MonoBehaviour {
 	public static int GAME_PLAY = 1;
 	public static int GAME_OVER = 2;
 	public static int GAME_CATCH = 3;
-	public static int GAME_GUIDe = 4;
+	public static int GAME_GUIDE = 4;
 	public Font myFont;
 	public Texture2D khung;
 	public static int score;

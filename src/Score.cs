@@ -33,7 +33,7 @@ public class Score : MonoBehaviour {
 	void Update () {
 		vitrisau=moto.transform.position.z;
 		score=(int)(vitrisau-vitridau);
-		if (score>MotoState.distance && !MotoState.checkFirstPlay && GameOverScrip.state!=GameOverScrip.GAME_GUIDe){
+		if (score>MotoState.distance && !MotoState.checkFirstPlay && GameOverScrip.state!=GameOverScrip.GAME_GUIDE){
 			MotoState.distance=score;
 
 		}
